@@ -106,6 +106,7 @@ public class AICarScript : MonoBehaviour
         }
 
         agent.SetDestination(destination.position);
+        Steering();
     }
 
     /// <summary>

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HealthScript : MonoBehaviour
+{
+    public bool dead;
+}
