@@ -59,7 +59,7 @@ public class AICarScript : MonoBehaviour
 
     bool CheckDistance()
     {
-        return Vector3.Distance(transform.position, player.position) < 40 ? true : false;
+        return Vector3.Distance(transform.position, player.position) < 40;
     }
 
     void OnCollisionEnter(Collision col)
