@@ -49,7 +49,7 @@ public class AICarScript : MonoBehaviour
 
         // Until start is set, the car moves only while within 40 units of the player; otherwise
         // Movement is skipped that frame.
-        canRun = !start ? CheckDistance() : true;
+        canRun = start || CheckDistance();
 
         if (canRun)
         {
